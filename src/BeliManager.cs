@@ -28,8 +28,8 @@ public class BeliManager : MonoBehaviour
     }
     public void buy()
     {
-        // Money equal to the price is rejected. The balance must be strictly greater.
-        if (SaveManager.status.money > ItemShop.hargaItem)
+        // Money equal to the price is enough, as for the upgrades.
+        if (SaveManager.status.money >= ItemShop.hargaItem)
         {
             playerMoney.addMoney(-ItemShop.hargaItem);
             SaveManager.status.totalSpend += ItemShop.hargaItem;

@@ -42,6 +42,7 @@ public class ButtonBgm : MonoBehaviour, IPointerClickHandler {
 	{
 		image.sprite = spr_pointerOn;
 		isHide = false;
+		SaveManager.status.optionData.indexBgm = indexBgm;
 
 		// An indexBgm of 1 plays track 1, and any other value plays track 2.
 		if (indexBgm == 1) {

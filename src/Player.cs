@@ -293,7 +293,7 @@ public class Player : MonoBehaviour {
 					}
 					else if (SaveManager.status.totalSendRubbish == 100)
 					{
-						MainManager.goalsNotif.moveDown(42);
+						MainManager.goalsNotif.moveDown(41);
 					}
 				}
 				else
@@ -318,10 +318,10 @@ public class Player : MonoBehaviour {
 					// for chance gems with more price
 					int addMoney;
 					// Random.Range(0, 100) gives 0..99. With chanceGemsWithMorePrice at 40, the
-					// rolls 0..40 win the bonus.
+					// rolls 0..39 win the bonus.
 					int chance = Random.Range(0, 100);
 					bool isHappen = false;
-					if (chance <= SaveManager.status.chanceGemsWithMorePrice)
+					if (chance < SaveManager.status.chanceGemsWithMorePrice)
 						isHappen = true;
 
 					if (gemsInHand.gemData.state == "cutted")

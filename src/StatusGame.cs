@@ -114,7 +114,7 @@ public class StatusGame {
 	}
 	public void setChanceGemsWithMorePrice()
 	{
-		// toolLevel 1 gives 20 and 3 gives 60. Player compares a 0..99 roll to this with <=, so
+		// toolLevel 1 gives 20 and 3 gives 60. Player compares a 0..99 roll to this with <, so
 		// 100 or more means every sale gets the bonus.
 		chanceGemsWithMorePrice = toolLevel * 20;
 	}
