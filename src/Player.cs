@@ -120,6 +120,16 @@ public class Player : MonoBehaviour {
 				doAction();
 			}
 
+			// The arrow key pressed is recorded in whatKey, so that its release is known.
+			if (Input.GetKeyDown(KeyCode.RightArrow))
+				whatKey = "right";
+			else if (Input.GetKeyDown(KeyCode.LeftArrow))
+				whatKey = "left";
+			else if (Input.GetKeyDown(KeyCode.UpArrow))
+				whatKey = "up";
+			else if (Input.GetKeyDown(KeyCode.DownArrow))
+				whatKey = "down";
+
 			// A key release only resets the walk state when it matches the key recorded in
 			// whatKey.
 			if ((Input.GetKeyUp(KeyCode.RightArrow) && whatKey == "right") ||
