@@ -359,8 +359,10 @@ public static class Scenes
         return pointer;
     }
 
+    // The notice wakes before the timer, which may move it when it wakes.
     static ButtonTimer timerButton(string name, int indexButton)
     {
+        NotifAnim notif = withAnimator<NotifAnim>(name + "NotifAnim");
         GameObject gameObject = new GameObject(name);
         gameObject.AddComponent<Image>();
         gameObject.AddComponent<Button>();
@@ -368,7 +370,7 @@ public static class Scenes
         timer.indexButton = indexButton;
         timer.txt_timer = text(name + "Timer");
         timer.txt_notif = text(name + "Notif");
-        timer.notif = withAnimator<NotifAnim>(name + "NotifAnim");
+        timer.notif = notif;
         return timer;
     }
 
