@@ -67,9 +67,7 @@ public class ObjectGems : ICloneable {
 
 	public object Clone()
 	{
-		ObjectGems clone = (ObjectGems) MemberwiseClone();
-		clone.gemData = gemData.copy();
-		return clone;
+		return MemberwiseClone();
 	}
 
 	/// <summary>

@@ -112,6 +112,7 @@ public class MenuTests
         Assert.True(Player.isHoldingGems);
         Assert.Equal("cutted", Player.gemsInHand.gemData.state);
         Assert.Equal("Unique", Player.gemsInHand.gemData.status);
+        Assert.Null(Inventori.gemsData.getGemData(9).state);
         Assert.Equal(2, Player.gemsInHand.starLevel);
         Assert.True(Play.find<MeshRenderer>("GemCut").enabled);
         Assert.False(Play.find<MeshRenderer>("GemRough").enabled);

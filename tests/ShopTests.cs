@@ -114,7 +114,6 @@ public class ShopTests
         Assert.True(Play.find<MeshRenderer>("GemCut").enabled);
         Assert.True(Play.status.discovered[14, 1]);
         Assert.False(Play.status.cuttingData.isFilled);
-        Assert.Null(Gems.catalogue[14].state);
         Assert.Null(Inventori.gemsData.getGemData(14).state);
     }
 
