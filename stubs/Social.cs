@@ -27,11 +27,8 @@ namespace UnityEngine
 
     public class LocalUser
     {
-        public bool authenticated;
-
         public void Authenticate(Action<bool> callback)
         {
-            authenticated = true;
             callback(true);
         }
     }
