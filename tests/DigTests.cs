@@ -34,6 +34,25 @@ public class DigTests
     }
 
     [Fact]
+    public void DigFindsEachRarityUpToTheCataloguesLastGem()
+    {
+        // After each seed the rarity roll falls in the next rarity's share; after 2049 it also picks the last Legend.
+        Play.start(s => { s.targetExp = 1000; });
+        string[] rarities = { "Common", "Rare", "Super Rare", "Unique", "Legend" };
+        int[] seeds = { 1, 4, 3, 6, 2049 };
+        for (int i = 0; i < seeds.Length; i++)
+        {
+            Play.run("seed " + seeds[i]);
+            Play.dig();
+            Assert.Equal(rarities[i], Player.gemsInHand.gemData.status);
+            if (i < seeds.Length - 1)
+                Play.at("TempatSampah", "key A");
+        }
+        Assert.Equal(87, Player.gemsInHand.indexGemData);
+        Assert.True(Play.status.discovered[87, 0]);
+    }
+
+    [Fact]
     public void DigFindsJunkOrNothingAndTooLittleStaminaTires()
     {
         Play.start(s => { s.targetExp = 50; });
@@ -114,7 +133,7 @@ public class DigTests
     public void BinSellsGemsAtTheirPriceWithTheBonusOnTheToolsChance()
     {
         // The roll after seed 97 is 40: it wins at chance 60 (tool level 3), not at 40 (level 2).
-        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 5; s.indexGemspedia = 5; s.toolLevel = 2; s.totalSendBin = 9; });
+        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 53; s.indexGemspedia = 53; s.toolLevel = 2; s.totalSendBin = 9; });
         Play.at("TempatJualLangsung", "seed 97", "key A");
         Assert.Equal(100, Play.status.money);
         Assert.Equal(100, Play.status.totalSell);
@@ -122,7 +141,7 @@ public class DigTests
         Assert.False(Player.isHaveSomething);
         Assert.True(Play.status.goalsUnlock[21]);
 
-        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 5; s.indexGemspedia = 5; s.gemsState = "cutted"; s.toolLevel = 3; });
+        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 53; s.indexGemspedia = 53; s.gemsState = "cutted"; s.toolLevel = 3; });
         Play.at("TempatJualLangsung", "seed 97", "key A");
         Assert.Equal(300, Play.status.money);
 

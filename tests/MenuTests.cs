@@ -108,15 +108,15 @@ public class MenuTests
     [Fact]
     public void RestartBringsBackTheHeldGemOrJunkAndTheProgress()
     {
-        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 9; s.indexGemspedia = 9; s.gemsState = "cutted"; s.starLevel = 2; s.level = 7; s.money = 50; });
+        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 70; s.indexGemspedia = 70; s.gemsState = "cutted"; s.starLevel = 2; s.level = 7; s.money = 50; });
         Assert.True(Player.isHoldingGems);
         Assert.Equal("cutted", Player.gemsInHand.gemData.state);
         Assert.Equal("Unique", Player.gemsInHand.gemData.status);
-        Assert.Null(Inventori.gemsData.getGemData(9).state);
+        Assert.Null(Inventori.gemsData.getGemData(70).state);
         Assert.Equal(2, Player.gemsInHand.starLevel);
         Assert.True(Play.find<MeshRenderer>("GemCut").enabled);
         Assert.False(Play.find<MeshRenderer>("GemRough").enabled);
-        Assert.Same(Inventori.gemspediaManager.getGemspedia(9).texture, Play.find<MeshRenderer>("GemCut").material.mainTexture);
+        Assert.Same(Inventori.gemspediaManager.getGemspedia(70).texture, Play.find<MeshRenderer>("GemCut").material.mainTexture);
         Assert.Equal("7", text("LevelText"));
         Assert.Equal("50", text("MoneyText"));
         Assert.Equal(1, Play.find<Animator>("Hero").GetInteger("index"));

@@ -93,7 +93,7 @@ public class ShopTests
     [Fact]
     public void CuttingTakesItsTimeLessTheCuttersShareAndGivesTheGemBackCut()
     {
-        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 14; s.indexGemspedia = 14; s.reduceCuttingTime = 15; s.diamond = 1; s.totalCutting = 9; });
+        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 87; s.indexGemspedia = 87; s.reduceCuttingTime = 15; s.diamond = 1; s.totalCutting = 9; });
         openShop();
         Play.run("click CuttingButton");
         Assert.Equal("This cutting take 34 minute", text("CuttingNote"));
@@ -112,9 +112,9 @@ public class ShopTests
         Play.run("click CuttingReadyButton");
         Assert.Equal("cutted", Player.gemsInHand.gemData.state);
         Assert.True(Play.find<MeshRenderer>("GemCut").enabled);
-        Assert.True(Play.status.discovered[14, 1]);
+        Assert.True(Play.status.discovered[87, 1]);
         Assert.False(Play.status.cuttingData.isFilled);
-        Assert.Null(Inventori.gemsData.getGemData(14).state);
+        Assert.Null(Inventori.gemsData.getGemData(87).state);
     }
 
     [Fact]
@@ -139,12 +139,12 @@ public class ShopTests
     [Fact]
     public void AuctionTakesMinutesByRarityAndCutAndPaysMoreThanTheBin()
     {
-        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 14; s.indexGemspedia = 14; s.gemsState = "cutted"; });
+        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 87; s.indexGemspedia = 87; s.gemsState = "cutted"; });
         openShop();
         Play.run("click AuctionButton");
         Assert.Equal("Auction will take 60 minute", text("AuctionNote"));
 
-        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 4; s.indexGemspedia = 4; s.diamond = 1; });
+        Play.start(s => { s.whatThing = "akik"; s.indexGemData = 41; s.indexGemspedia = 41; s.diamond = 1; });
         openShop();
         Play.run("click AuctionButton");
         Assert.Equal("Auction will take 5 minute", text("AuctionNote"));
