@@ -60,19 +60,27 @@ public static class Scenes
         add<SaveManager>("SaveManager");
         GameObject sound = new GameObject("SoundManager");
         SoundManager soundManager = sound.AddComponent<SoundManager>();
-        soundManager.as_bgm1 = sound.AddComponent<AudioSource>();
-        soundManager.as_bgm2 = sound.AddComponent<AudioSource>();
-        soundManager.as_buttonClick = sound.AddComponent<AudioSource>();
-        soundManager.as_mining = sound.AddComponent<AudioSource>();
-        soundManager.as_walking = sound.AddComponent<AudioSource>();
-        soundManager.as_getGem = sound.AddComponent<AudioSource>();
-        soundManager.as_notif = sound.AddComponent<AudioSource>();
-        soundManager.as_levelUp = sound.AddComponent<AudioSource>();
-        soundManager.as_getStar = sound.AddComponent<AudioSource>();
-        soundManager.as_polish = sound.AddComponent<AudioSource>();
-        soundManager.as_notEnoughMoney = sound.AddComponent<AudioSource>();
-        soundManager.as_gemsdrop = sound.AddComponent<AudioSource>();
+        soundManager.as_bgm1 = audio("Bgm1Sound", sound);
+        soundManager.as_bgm2 = audio("Bgm2Sound", sound);
+        soundManager.as_buttonClick = audio("ButtonClickSound", sound);
+        soundManager.as_mining = audio("MiningSound", sound);
+        soundManager.as_walking = audio("WalkingSound", sound);
+        soundManager.as_getGem = audio("GetGemSound", sound);
+        soundManager.as_notif = audio("NotifSound", sound);
+        soundManager.as_levelUp = audio("LevelUpSound", sound);
+        soundManager.as_getStar = audio("GetStarSound", sound);
+        soundManager.as_polish = audio("PolishSound", sound);
+        soundManager.as_notEnoughMoney = audio("NotEnoughMoneySound", sound);
+        soundManager.as_gemsdrop = audio("GemsDropSound", sound);
         add<SplashScreen>("SplashScreen");
+    }
+
+    // Each sound on an object of its own under the sound manager, which keeps it across scenes.
+    static AudioSource audio(string name, GameObject parent)
+    {
+        AudioSource source = add<AudioSource>(name);
+        source.transform.parent = parent.transform;
+        return source;
     }
 
     static void title()

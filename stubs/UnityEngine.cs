@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll), which is not rebuilt here: only the members that
-// the game's scripts call, as plain state. Nothing is rendered, played or simulated; Engine.cs runs
-// the scenes and frames.
+// the game's scripts call, as plain state. Nothing is rendered, played or simulated (a sound or
+// particle that plays prints a line); Engine.cs runs the scenes and frames.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,11 +10,14 @@ namespace UnityEngine
 {
     public class Object
     {
-        // Unity keeps the whole object of a component alive across scene loads.
+        // Unity keeps the whole object of a component alive across scene loads, with its children.
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject gameObject = target as GameObject ?? ((Component)target).gameObject;
             gameObject.isKept = true;
+            foreach (GameObject child in Engine.objects)
+                if (child.transform.parent == gameObject.transform)
+                    child.isKept = true;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Component
@@ -107,6 +110,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
+        public Transform parent;
         public Vector3 position;
         public Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
@@ -260,14 +264,16 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying;
-        public void Play() { isPlaying = true; }
+        // Nothing is drawn: the start prints what plays, at the particle's local x.
+        public void Play() { isPlaying = true; Console.WriteLine("play " + gameObject.name + " " + transform.localPosition.x.ToString("0.00")); }
     }
 
     public class AudioSource : Behaviour
     {
         public float volume = 1;
         public bool isPlaying;
-        public void Play() { isPlaying = true; }
+        // No sound comes out: the start prints what plays, at its volume.
+        public void Play() { isPlaying = true; Console.WriteLine("play " + gameObject.name + " " + volume.ToString("0.00")); }
         public void Stop() { isPlaying = false; }
     }
 
