@@ -57,8 +57,8 @@ public class ButtonTimer : MonoBehaviour {
 				hour = SaveManager.status.auctionTimerData.hour;
 
 				// Subtracts the saved elapsed totals from the saved remaining time. For example,
-				// 01:30:20 less 0h 10m 5s gives 01:20:15. If more time has passed than remains, it
-				// stops at once.
+				// 01:30:20 less 0h 10m 25s gives 01:19:55, as a negative field borrows from the next.
+				// If more time has passed than remains, it stops at once.
 				if (SaveManager.status.totalHour > hour) {
 					stopNowAfterLoad ();
 				} else {
@@ -69,10 +69,12 @@ public class ButtonTimer : MonoBehaviour {
 					} else {
 						minute = minute - SaveManager.status.totalMenit;
 
-						if (SaveManager.status.totalSecond > second && minute == 0) {
+						if (SaveManager.status.totalSecond > second && minute == 0 && hour == 0) {
 							stopNowAfterLoad ();
 						} else {
 							second = second - SaveManager.status.totalSecond;
+							if (second < 0) { second += 60; minute--; }
+							if (minute < 0) { minute += 60; hour--; }
 
 							image.color = Color.grey;
 						}
@@ -100,10 +102,12 @@ public class ButtonTimer : MonoBehaviour {
 					} else {
 						minute = minute - SaveManager.status.totalMenit;
 
-						if (SaveManager.status.totalSecond > second && minute == 0) {
+						if (SaveManager.status.totalSecond > second && minute == 0 && hour == 0) {
 							stopNowAfterLoad ();
 						} else {
 							second = second - SaveManager.status.totalSecond;
+							if (second < 0) { second += 60; minute--; }
+							if (minute < 0) { minute += 60; hour--; }
 
 							image.color = Color.grey;
 						}
@@ -111,6 +115,9 @@ public class ButtonTimer : MonoBehaviour {
 				}
 
 
+			} else if (SaveManager.status.cuttingData.isFilled) {
+				// The cut ended before the quit and the gem was not taken: it shows Done again.
+				stopNowAfterLoad ();
 			}
 
 		}

@@ -91,8 +91,9 @@ public class CuttingManager : MonoBehaviour
     {
         if (!isHaveToTakeGem)
         {
-            // A gem that is already cut can't be cut again, so the click is ignored.
-            if (Player.isHoldingGems && Player.gemsInHand.gemData.state != "cutted")
+            // A gem that is already cut can't be cut again, nor can one go in a filled slot, so
+            // the click is ignored.
+            if (!SaveManager.status.cuttingData.isFilled && Player.isHoldingGems && Player.gemsInHand.gemData.state != "cutted")
             {
                 // Cloned before inventorySaveGems takes the gem from the hand.
                 gems = (ObjectGems)Player.gemsInHand.Clone();

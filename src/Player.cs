@@ -731,8 +731,8 @@ public class Player : MonoBehaviour {
 
 		miningToolManager.setTexture(SaveManager.status.toolLevel);
 
-		// Reapplies the per-level gem bonus from whenHeroLevelUp: level 10 adds 5 points, taking
-		// 50 to 55.
-		chanceDapatBatu += SaveManager.status.level * 0.5f;
+		// Reapplies the per-level gem bonus from whenHeroLevelUp to the base of 50: level 10
+		// gives 55, however often the game loads.
+		chanceDapatBatu = 50 + SaveManager.status.level * 0.5f;
 	}
 }

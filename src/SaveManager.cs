@@ -50,8 +50,8 @@ public class SaveManager : MonoBehaviour {
 		status.diamondHour += status.totalHour;
 		//conv to day
 		if (status.diamondHour >= 24) {
-			status.diamondHour = 0;
-			status.diamond++;
+			status.diamond += status.diamondHour / 24;
+			status.diamondHour = status.diamondHour % 24;
 		}
 
 	}
@@ -87,10 +87,8 @@ public class SaveManager : MonoBehaviour {
 		{
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new SaveDataBinder();
-			FileStream file = File.Open(Application.persistentDataPath + PLAYER_SAVE_DATA_PATH, FileMode.Open);
-			
-			status = (StatusGame)bf.Deserialize(file);
-			file.Close();
+			using (FileStream file = File.Open(Application.persistentDataPath + PLAYER_SAVE_DATA_PATH, FileMode.Open))
+				status = (StatusGame)bf.Deserialize(file);
 		}
 	}
 

@@ -48,6 +48,10 @@ public class UpgradeStarLevel : MonoBehaviour
         {
             txt_price.text = "Price:" + hargaLevel3;
         }
+        else
+        {
+            txt_price.text = "Price:-";
+        }
     }
 
     public void upgradeLevel()

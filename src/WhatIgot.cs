@@ -69,8 +69,9 @@ public class WhatIgot : MonoBehaviour {
 		
 		textMesh.text = what;
 		textmesh2.text = what;
-		// Every call starts another timer, so an older one can begin the fade before the newest
-		// text has shown for a full second.
+		// A new text stops the fade and the older timer, so it shows for a full second.
+		isFade = false;
+		StopAllCoroutines();
 		StartCoroutine(waitfor());
 	}
 

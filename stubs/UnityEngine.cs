@@ -106,6 +106,11 @@ namespace UnityEngine
         {
             Engine.startCoroutine(this, routine);
         }
+
+        public void StopAllCoroutines()
+        {
+            Engine.stopCoroutines(this);
+        }
     }
 
     public class Transform : Component

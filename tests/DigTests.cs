@@ -87,6 +87,9 @@ public class DigTests
         Assert.Equal(102, Play.status.stamina);
         Assert.Equal("4", Play.find<UnityEngine.UI.Text>("LevelText").text);
         Assert.True(SoundManager.instance.as_levelUp.isPlaying);
+        // The gem share is 50 and a half point a level, however often the game loads.
+        Play.restart();
+        Assert.Equal(50 + Play.status.level * 0.5f, Player.chanceDapatBatu);
     }
 
     [Fact]

@@ -103,6 +103,13 @@ public class ShopTests
         Assert.True(Play.status.goalsUnlock[13]);
         Play.run("wait 1.1");
         Assert.Equal("00:33:59", text("CuttingButtonTimer"));
+        // Ready does nothing while the slot is filled, even with another gem in hand.
+        Play.run("key Escape");
+        Play.dig();
+        Play.run("click CuttingReadyButton");
+        Assert.True(Player.isHaveSomething);
+        Assert.Equal(87, Play.status.cuttingData.indexGemData);
+        openShop();
 
         Play.run("click CuttingButton");
         Assert.Equal(0, Play.status.diamond);
@@ -129,11 +136,23 @@ public class ShopTests
         Assert.False(Play.status.cuttingTimerData.isTimerRunning);
         Assert.Equal(1, Play.find<Animator>("CuttingButtonNotifAnim").GetInteger("index"));
 
-        Play.start(s => { cutting(s); s.dateTime = DateTime.Now.AddMinutes(-4); });
-        Assert.Equal("Done", text("CuttingButtonNotif"));
-        openShop();
-        Play.run("click CuttingButton");
-        Assert.Equal("Your Gem is Ready. Take ?", text("CuttingNote"));
+        // The time away borrows from the hours: 01:20:10 and 01:00:00 less 20 min 30 s.
+        Play.start(s => { cutting(s); s.cuttingTimerData.hour = 1; s.cuttingTimerData.minute = 20; s.cuttingTimerData.second = 10; s.dateTime = DateTime.Now.AddSeconds(-1230); });
+        Play.run("wait 1");
+        Assert.Equal("00:59:39", text("CuttingButtonTimer"));
+        Play.start(s => { cutting(s); s.cuttingTimerData.hour = 1; s.cuttingTimerData.minute = 0; s.dateTime = DateTime.Now.AddSeconds(-1230); });
+        Play.run("wait 1");
+        Assert.Equal("00:39:29", text("CuttingButtonTimer"));
+
+        // A cut that finished before the quit, or while away, is ready after the start.
+        foreach (Action<StatusGame> away in new Action<StatusGame>[] { s => s.cuttingTimerData.isTimerRunning = false, s => s.dateTime = DateTime.Now.AddMinutes(-4) })
+        {
+            Play.start(s => { cutting(s); away(s); });
+            Assert.Equal("Done", text("CuttingButtonNotif"));
+            openShop();
+            Play.run("click CuttingButton");
+            Assert.Equal("Your Gem is Ready. Take ?", text("CuttingNote"));
+        }
     }
 
     [Fact]
