@@ -63,7 +63,7 @@ public class BeliManager : MonoBehaviour
         }
         else
         {
-            SoundManager.instance.playSfx("NOTENOUGHMONEY");
+            SoundManager.instance.playSfx(SoundManager.NOTENOUGHMONEY);
         }
     }
 }

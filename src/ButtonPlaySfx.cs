@@ -15,7 +15,6 @@ public class ButtonPlaySfx : MonoBehaviour, IPointerClickHandler {
 
 	public void OnPointerClick(PointerEventData eventData)
 	{
-		// The key must match a sound name known to SoundManager.
-		SoundManager.instance.playSfx ("BUTTONCLICKSOUND");
+		SoundManager.instance.playSfx (SoundManager.BUTTONCLICKSOUND);
 	}
 }

@@ -69,7 +69,7 @@ public class ExpScript : MonoBehaviour {
 				}
 			}
 
-			SoundManager.instance.playSfx("LEVELUPSOUND");
+			SoundManager.instance.playSfx(SoundManager.LEVELUPSOUND);
 		}
 		image.fillAmount = (SaveManager.status.currentExp / SaveManager.status.targetExp) + (initAmount);
 	}

@@ -315,7 +315,7 @@ public class Player : MonoBehaviour {
 
 				SaveManager.status.whatThing = string.Empty;
 
-				SoundManager.instance.playSfx("GEMSDROP");
+				SoundManager.instance.playSfx(SoundManager.GEMSDROP);
 			}
 		}
 		else if (isCanMakeMoney)
@@ -392,7 +392,7 @@ public class Player : MonoBehaviour {
 
 					SaveManager.status.whatThing = string.Empty;
 
-					SoundManager.instance.playSfx("GEMSDROP");
+					SoundManager.instance.playSfx(SoundManager.GEMSDROP);
 				}
 			}
 		}
@@ -460,7 +460,7 @@ public class Player : MonoBehaviour {
 				gems.GetComponent<Gems>().getGems();
 				whatBatu = "akik";
 				isHoldingGems = true;
-				SoundManager.instance.playSfx("GETGEMSSOUND");
+				SoundManager.instance.playSfx(SoundManager.GETGEMSSOUND);
 				whatIgot.setText("I got gem");
 			}
 			else
@@ -527,7 +527,7 @@ public class Player : MonoBehaviour {
 				gems.GetComponent<Gems>().getGems();
 				whatBatu = "akik";
 				isHoldingGems = true;
-				SoundManager.instance.playSfx("GETGEMSSOUND");
+				SoundManager.instance.playSfx(SoundManager.GETGEMSSOUND);
 				whatIgot.setText("I got gem");
 			}
 			else
@@ -635,7 +635,7 @@ public class Player : MonoBehaviour {
 		}
 		
 		isWalking = false;
-		SoundManager.instance.stopSfx("WALKINGSOUND");
+		SoundManager.instance.stopSfx(SoundManager.WALKINGSOUND);
 	}
 
 	public void setAnimasiToWalk()
@@ -653,7 +653,7 @@ public class Player : MonoBehaviour {
 		// walking.
 		if (!isWalking)
 		{
-			SoundManager.instance.playSfx("WALKINGSOUND");
+			SoundManager.instance.playSfx(SoundManager.WALKINGSOUND);
 		}
 		isWalking = true;
 	}
@@ -673,7 +673,7 @@ public class Player : MonoBehaviour {
 		if (whatAnim == animMining)
 		{
 			yield return new WaitForSeconds(0.6f);
-			SoundManager.instance.playSfx("MININGSOUND");
+			SoundManager.instance.playSfx(SoundManager.MININGSOUND);
 			yield return new WaitForSeconds(0.2f);
 			if (SaveManager.status.isIntroFinished)
 				afterMining();

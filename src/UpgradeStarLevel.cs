@@ -87,7 +87,7 @@ public class UpgradeStarLevel : MonoBehaviour
         else
         {
             // Also reached at level 3, but UpgradeManager's cap check stops the call before that.
-            SoundManager.instance.playSfx("NOTENOUGHMONEY");
+            SoundManager.instance.playSfx(SoundManager.NOTENOUGHMONEY);
         }
     }
 
