@@ -44,7 +44,7 @@ public class ExpScript : MonoBehaviour {
 			player.whenHeroLevelUp();
 			// level up
 			SaveManager.status.level++;
-			txt_levelText.GetComponent<Text>().text = SaveManager.status.level + string.Empty;
+			txt_levelText.text = SaveManager.status.level + string.Empty;
 			txt_levelTextBlack.text = txt_levelText.text;
 
 			staminaBarScript.whenLvlUp();

@@ -111,7 +111,7 @@ public class MenuPauseManager : MonoBehaviour
         {
             exitCanvas.enabled = false;
         }
-        menuPauseCanvas.GetComponent<Canvas>().enabled = true;
+        menuPauseCanvas.enabled = true;
         whatMenu = menuAwal;
     }
 
@@ -144,28 +144,28 @@ public class MenuPauseManager : MonoBehaviour
     public void showStatus()
     {
         whatMenu = menuStatus;
-        menuPauseCanvas.GetComponent<Canvas>().enabled = false;
+        menuPauseCanvas.enabled = false;
         statusManager.show();
     }
 
     public void showGemspedia()
     {
         whatMenu = menuGemspedia;
-        menuPauseCanvas.GetComponent<Canvas>().enabled = false;
+        menuPauseCanvas.enabled = false;
         gemspediaManager.showMenu();
     }
 
     public void showOption()
     {
         whatMenu = menuOption;
-        menuPauseCanvas.GetComponent<Canvas>().enabled = false;
+        menuPauseCanvas.enabled = false;
         optionManager.show();
     }
 
     public void showExit()
     {
         whatMenu = menuExit;
-        menuPauseCanvas.GetComponent<Canvas>().enabled = false;
+        menuPauseCanvas.enabled = false;
         exitCanvas.enabled = true;
     }
 }

@@ -57,7 +57,7 @@ public class MenuShopManager : MonoBehaviour
     public void init()
     {
         whatMenu = menuAwal;
-        menuShopCanvas.GetComponent<Canvas>().enabled = false;
+        menuShopCanvas.enabled = false;
     }
 
     /// <summary>

@@ -243,9 +243,7 @@ public class Player : MonoBehaviour {
 			updateCameraPosition();
 
 			Vector3 moveParameter2 = new Vector3(joyStick.GetAxis("Horizontal"), 0.0f, joyStick.GetAxis("Vertical"));
-			Quaternion quat = Quaternion.LookRotation(moveParameter2);
-
-			transform.rotation = quat;
+			transform.rotation = Quaternion.LookRotation(moveParameter2);
 		}
 	}
 

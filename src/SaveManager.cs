@@ -62,10 +62,9 @@ public class SaveManager : MonoBehaviour {
 	/// </summary>
 	IEnumerator saveTimer()
 	{
-		var timer = 60f;
 		while (true)
 		{
-						yield return new WaitForSeconds(timer);
+						yield return new WaitForSeconds(60f);
 						
 			savePlayerData();
 		}

@@ -103,7 +103,7 @@ public class StatusGame {
 	{
 		// polishPoint 1 gives 0.02 and 3 gives 0.04. Rounding to two places drops float noise such
 		// as 0.0400001.
-		valuePolishPoint = (float) System.Math.Round(0.01f + (0.01f * (float) polishPoint), 2);
+		valuePolishPoint = (float) System.Math.Round(0.01f + (0.01f * polishPoint), 2);
 	}
 
 	public void updateChanceGemsWithMorePrice()

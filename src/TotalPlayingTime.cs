@@ -13,28 +13,25 @@ public class TotalPlayingTime {
 	/// </summary>
 	public string whatTime()
 	{
-		string second1 = string.Empty;
-		string second2 = string.Empty;
-		string second3 = string.Empty;
-		string second4 = string.Empty;
+		string hourText;
+		string minuteText;
+		string secondText;
 
 		if (hour < 10)
-			second1 = "0" + hour;
+			hourText = "0" + hour;
 		else
-			second1 = hour + string.Empty;
+			hourText = hour + string.Empty;
 
 		if (minute < 10)
-			second2 = "0" + minute;
+			minuteText = "0" + minute;
 		else
-			second2 = minute + string.Empty;
+			minuteText = minute + string.Empty;
 
 		if (second < 10)
-			second3 = "0" + second;
+			secondText = "0" + second;
 		else
-			second3 = second + string.Empty;
+			secondText = second + string.Empty;
 
-		second4 = second1 + ":" + second2 + ":" + second3;
-
-		return second4;
+		return hourText + ":" + minuteText + ":" + secondText;
 	}
 }
