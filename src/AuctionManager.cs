@@ -126,7 +126,7 @@ public class AuctionManager : MonoBehaviour
         }
     }
 
-    public void hideCuttingMenu()
+    public void hideAuctionMenu()
     {
         canvas.enabled = false;
     }
@@ -138,7 +138,7 @@ public class AuctionManager : MonoBehaviour
         {
             if (Player.isHoldingGems) {
                 player.inventorySaveGems ();
-                hideCuttingMenu ();
+                hideAuctionMenu ();
                 MainManager.menuShopManager.backToMenu ();
                 MainManager.menuShopManager.auctionBtn.setTimer (time);
                 SaveManager.status.auctionData.isFilled = true;

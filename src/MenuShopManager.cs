@@ -4,10 +4,7 @@ using UnityEngine.UI;
 public class MenuShopManager : MonoBehaviour
 {
     private const string menuUpgrade = "upgrade";
-    /// <summary>
-    /// Compared only with whatMenu, so the string only has to differ from the other menu names.
-    /// </summary>
-    private const string menuAuction = "aution";
+    private const string menuAuction = "auction";
     private const string menuShop = "shop";
     private const string menuCutting = "cutting";
     private const string menuAwal = "awal";
@@ -107,7 +104,7 @@ public class MenuShopManager : MonoBehaviour
         }
         else if (whatMenu == menuAuction)
         {
-            auctionManager.hideCuttingMenu();
+            auctionManager.hideAuctionMenu();
         }
         // Whatever whatMenu held, the shop root is shown again.
         menuShopCanvas.enabled = true;
