@@ -36,7 +36,7 @@ public class SaveManager : MonoBehaviour {
 		if (status.stamina > status.maxStamina) {
 			status.stamina = status.maxStamina;
 		}
-		/// if total second > 60 second
+		// if total second >= 60 second
 		if (status.totalSecond >= 60) {
 			status.totalMenit = status.totalSecond / 60;
 			status.totalSecond = status.totalSecond - (status.totalMenit * 60);
@@ -80,7 +80,7 @@ public class SaveManager : MonoBehaviour {
 		file.Close ();
 	}
 	
-	//llooad, read player data
+	//load, read player data
 	public static void loadPlayerData(){
 		if (File.Exists(Application.persistentDataPath + PLAYER_SAVE_DATA_PATH))
 		{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 4 to 8: dig, guide, trash, bin, house, with the stamina and exp rules they rest on.
+// Dig, guide, trash, bin, house, with the stamina and exp rules they rest on.
 public class DigTests
 {
     static int anim() { return Play.find<Animator>("Hero").GetInteger("index"); }

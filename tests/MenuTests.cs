@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 14 to 17: mailbox, pause menu, goals, restart.
+// Mailbox, pause menu, goals, restart.
 public class MenuTests
 {
     static bool open(string canvas) { return Play.find<Canvas>(canvas).enabled; }

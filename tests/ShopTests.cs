@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 9 to 13: shop, buy, upgrade, cutting, auction, with the money, cap and timer rules.
+// Shop, buy, upgrade, cutting, auction, with the money, cap and timer rules.
 public class ShopTests
 {
     static void openShop() { Play.run("enter Shop", "key A"); }

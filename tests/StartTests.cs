@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 and 2: start and save, the title.
+// Start and save, the title.
 public class StartTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 3 and 18 to 20: walk, icons and floating text, scroll arrows, polish sparkle.
+// Walk, icons and floating text, scroll arrows, polish sparkle.
 public class ViewTests
 {
     static int anim(string name) { return Play.find<Animator>(name).GetInteger("index"); }
