@@ -3,10 +3,10 @@ using UnityEngine.UI;
 
 public class Diamond : MonoBehaviour {
 
-	Text moneyText;
+	Text diamondText;
 
 	void Awake () {
-		moneyText = GetComponent<Text>();
+		diamondText = GetComponent<Text>();
 
 		init();
 	}
@@ -15,13 +15,13 @@ public class Diamond : MonoBehaviour {
 	{
 		// The label is always rebuilt from the saved count, which is the only place the value
 		// lives.
-		moneyText.text = SaveManager.status.diamond + string.Empty;
+		diamondText.text = SaveManager.status.diamond + string.Empty;
 	}
 
 	public void addDiamond(int add)
 	{
 		SaveManager.status.diamond += add;
-		moneyText.text = SaveManager.status.diamond + string.Empty;
+		diamondText.text = SaveManager.status.diamond + string.Empty;
 	}
 
 	public int getDiamond()
